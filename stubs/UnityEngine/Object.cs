@@ -29,6 +29,13 @@ namespace UnityEngine
 			Host.s_doomed.Add((GameObject)obj);
 		}
 
+		public static void DestroyImmediate(Object obj)
+		{
+			GameObject g = (GameObject)obj;
+			g.transform.m_parent?.m_children.Remove(g.transform);
+			Host.Remove(g, true);
+		}
+
 		public static bool operator ==(Object a, Object b)
 		{
 			bool aLive = (object)a != null && a.alive;

@@ -50,16 +50,19 @@ public class levelScriptTests
 	}
 
 	[Fact]
-	public void LeavingALevelRemovesItsEnemiesAndResetsTheWave()
+	public void LeavingALevelRemovesItsEnemiesAndPowerupsAndResetsTheWave()
 	{
 		Play.NewGame();
 		Play.Frames(1, KeyCode.Alpha1);
 		Play.NextEnemy();
 		Play.NextEnemy();
+		GameObject powerup = (GameObject)Object.Instantiate(Resources.Load("powerup"), new Vector3(3, 3, -0.25f), Quaternion.identity);
+		powerup.transform.parent = Play.Level(0);
 
 		Play.Frames(1, KeyCode.Alpha1);
 		Play.Frames(1);
 		Assert.Empty(Play.enemies);
+		Assert.False(powerup);
 
 		Play.Frames(1, KeyCode.Alpha1);
 		Assert.True(Play.NextEnemy());

@@ -116,9 +116,9 @@ public class levelScript : MonoBehaviour {
 
 			//Find and kill all powerups in the level
 
-			while(GameObject.Find("powerup"))
+			while(transform.Find("powerup(Clone)"))
 			{
-				Destroy(GameObject.Find("powerup").gameObject);
+				DestroyImmediate(transform.Find("powerup(Clone)").gameObject);
 			}
 		}
 	}
