@@ -50,7 +50,7 @@ public class levelScript : MonoBehaviour {
 	{	
 		//Spawn enemy / powerup if game has started and in correct level
 
-		if(m_bReady && (GameObject)gameObject == m_levelManager.GetComponent<levelManagerScript>().GetCurrentLevel())
+		if(m_bReady && gameObject == m_levelManager.GetComponent<levelManagerScript>().GetCurrentLevel())
 		{
 			//Spawn if gamemanger is ready
 

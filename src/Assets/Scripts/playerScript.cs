@@ -76,7 +76,7 @@ public class playerScript : MonoBehaviour
 	{
 		//Highlight player and allow input if player is in correct level
 
-		if((GameObject)m_level == m_levelHolder.GetComponent<levelManagerScript>().GetCurrentLevel())
+		if(m_level == m_levelHolder.GetComponent<levelManagerScript>().GetCurrentLevel())
 		{
 			SortOrientation();
 
